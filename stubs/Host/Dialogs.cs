@@ -224,6 +224,24 @@ namespace torneTec.SystemDesk.DialogFoundation.DialogBase
         }
     }
 
+    /// <summary>A tree view that still tells its selected node after its dialog closed, as on .NET (Mono drops it with the window handle).</summary>
+    public class SelectionTreeView : TreeView
+    {
+        private TreeNode selected;
+
+        public new TreeNode SelectedNode
+        {
+            get => IsHandleCreated ? base.SelectedNode : selected;
+            set => base.SelectedNode = selected = value;
+        }
+
+        protected override void OnAfterSelect(TreeViewEventArgs e)
+        {
+            selected = e.Node;
+            base.OnAfterSelect(e);
+        }
+    }
+
     /// <summary>A tree to select an element from, with OK, Cancel, Help and a "Properties" context menu.</summary>
     public class SelectionDialog : Form
     {
@@ -231,9 +249,9 @@ namespace torneTec.SystemDesk.DialogFoundation.DialogBase
 
         public SelectionDialog()
         {
-            TreeView = new TreeView { Dock = DockStyle.Fill, HideSelection = false, Name = "tree" };
+            TreeView = new SelectionTreeView { Dock = DockStyle.Fill, HideSelection = false, Name = "tree" };
             TreeView.ContextMenu = new ContextMenu(new[] { new MenuItem("Properties", (s, e) => OnContextMenuPropertiesClicked()) });
-            TreeView.NodeMouseClick += (s, e) => TreeView.SelectedNode = e.Node;
+            TreeView.MouseDown += (s, e) => TreeView.SelectedNode = TreeView.GetNodeAt(e.Location) ?? TreeView.SelectedNode;
             panelMain = new Panel { Dock = DockStyle.Fill };
             panelMain.Controls.Add(TreeView);
             var ok = new Button { Text = "OK" };
@@ -249,7 +267,7 @@ namespace torneTec.SystemDesk.DialogFoundation.DialogBase
             StartPosition = FormStartPosition.CenterParent;
         }
 
-        public TreeView TreeView { get; }
+        public SelectionTreeView TreeView { get; }
 
         public TreeNodeCollection Nodes => TreeView.Nodes;
 
