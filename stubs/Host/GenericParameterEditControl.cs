@@ -9,6 +9,7 @@ namespace torneTec.CmnEcuConfigBaseServices
     public class GenericParameterEditControl : UserControl
     {
         private readonly TreeView tree = new TreeView { Dock = DockStyle.Left, Width = 200, HideSelection = false, Name = "tree" };
+        private bool showing;
         private readonly DataGridView values = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, Name = "values" };
 
         public GenericParameterEditControl()
@@ -16,13 +17,14 @@ namespace torneTec.CmnEcuConfigBaseServices
             values.Columns.Add("parameter", "Parameter");
             values.Columns.Add("value", "Value");
             values.Columns[0].ReadOnly = true;
+            values.Columns[0].Width = 200;
             values.Columns[1].Width = 200;
             Controls.Add(values);
             Controls.Add(tree);
             tree.AfterSelect += (s, e) => ShowValues(e.Node.Tag as ContainerBase);
             values.CellValueChanged += (s, e) =>
             {
-                if (e.RowIndex >= 0 && tree.SelectedNode?.Tag is ContainerBase container)
+                if (!showing && e.RowIndex >= 0 && tree.SelectedNode?.Tag is ContainerBase container)
                 {
                     container.SetValue((string)values.Rows[e.RowIndex].Cells[0].Value, (string)values.Rows[e.RowIndex].Cells[1].Value);
                     AfterModuleChanged?.Invoke(this, EventArgs.Empty);
@@ -57,11 +59,14 @@ namespace torneTec.CmnEcuConfigBaseServices
 
         private void ShowValues(ContainerBase container)
         {
+            showing = true;
             values.Rows.Clear();
             foreach (var value in container?.Values.ToList() ?? Enumerable.Empty<System.Collections.Generic.KeyValuePair<string, string>>())
             {
                 values.Rows.Add(value.Key, value.Value);
             }
+
+            showing = false;
         }
     }
 }
