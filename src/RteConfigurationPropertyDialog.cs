@@ -814,7 +814,7 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
 
                 foreach (var nVRamAllocationWrapper in nVRamAllocationList)
                 {
-                    if (nVRamAllocationWrapper.NvMBlock.Equals(nvMBlockRef.Value))
+                    if (nVRamAllocationWrapper.NvMBlock.Value.Equals(nvMBlockRef.Value))
                     {
                         blockMapped = true;
                     }

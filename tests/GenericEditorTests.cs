@@ -15,17 +15,30 @@ namespace Tests
         internal static void WhileModal(Action open, Action<Form> user)
         {
             var timer = new Timer { Interval = 100 };
+            Exception failure = null;
             timer.Tick += (s, e) =>
             {
                 var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
                 if (dialog != null)
                 {
                     timer.Stop();
-                    user(dialog);
+                    try
+                    {
+                        user(dialog);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                        dialog.Close();
+                    }
                 }
             };
             timer.Start();
             open();
+            if (failure != null)
+            {
+                throw new Exception("The user's part failed", failure);
+            }
         }
 
         private static void EditFirstValue(Form dialog, string container, string value)

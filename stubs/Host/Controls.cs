@@ -194,7 +194,7 @@ namespace torneTec.SystemDesk.DialogFoundation.ComplexControls
         protected AttributeDialog(string caption)
         {
             Text = caption;
-            ClientSize = new Size(320, 150);
+            ClientSize = new Size(320, 200);
             var layout = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown };
             var ok = new Button { Text = "OK" };
             var cancel = new Button { Text = "Cancel" };
@@ -268,7 +268,20 @@ namespace torneTec.Common.EcuConfigBaseServices.Presentation
         public new object SelectedObject
         {
             get => base.SelectedObject;
-            set => base.SelectedObject = new FilteredView(value, categories);
+            set
+            {
+                TypeDescriptor.AddProvider(new FilteredProvider(categories), value);
+                base.SelectedObject = value;
+            }
+        }
+
+        private class FilteredProvider : TypeDescriptionProvider
+        {
+            private readonly List<string> categories;
+
+            public FilteredProvider(List<string> categories) : base(TypeDescriptor.GetProvider(typeof(object))) { this.categories = categories; }
+
+            public override ICustomTypeDescriptor GetTypeDescriptor(Type objectType, object instance) => new FilteredView(instance, categories);
         }
 
         private class FilteredView : CustomTypeDescriptor

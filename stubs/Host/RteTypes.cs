@@ -9,8 +9,8 @@ namespace torneTec.SystemDesk.Components.RteGenerationController.ExportedTypes
     public enum EnumExclusiveAreaImplMechanism
     {
         RTE,
-        OsResource,
         CooperativeRunnablePlacement,
+        OsResource,
         ExclusiveAreaEmpty
     }
 
@@ -23,8 +23,8 @@ namespace torneTec.SystemDesk.Components.RteGenerationController.ExportedTypes
     public enum EnumIrvImplMechanism
     {
         None,
-        ExclusiveAreaResource,
-        BlockInterrupts
+        BlockInterrupts,
+        ExclusiveAreaResource
     }
 
     public enum EnumRteCalibrationSupport
