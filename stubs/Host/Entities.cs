@@ -49,8 +49,8 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations
         {
             var module = (ModuleConfiguration)source;
             Container = module.Container.Select(c => c.CopyFor(this)).ToList();
-            StringAttributes = module.StringAttributes.Select(a => new CustomStringAttribute { AttributeName = a.AttributeName, AttributeValue = a.AttributeValue }).ToList();
-            FileAttributes = module.FileAttributes.Select(a => new CustomFileAttribute { AttributeName = a.AttributeName, AttributeValue = a.AttributeValue }).ToList();
+            StringAttributes = module.StringAttributes.Select(a => a.Copy()).ToList();
+            FileAttributes = module.FileAttributes.Select(a => a.Copy()).ToList();
         }
     }
 }

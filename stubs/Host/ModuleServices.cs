@@ -54,6 +54,8 @@ namespace torneTec.CmnEcuConfigBaseServices
         public string AttributeName { get; set; }
 
         public string AttributeValue { get; set; }
+
+        public CustomStringAttribute Copy() => (CustomStringAttribute)MemberwiseClone();
     }
 
     public class CustomFileAttribute
@@ -61,6 +63,8 @@ namespace torneTec.CmnEcuConfigBaseServices
         public string AttributeName { get; set; }
 
         public string AttributeValue { get; set; }
+
+        public CustomFileAttribute Copy() => (CustomFileAttribute)MemberwiseClone();
     }
 
     /// <summary>A parameter or reference of a container definition.</summary>
@@ -392,9 +396,9 @@ namespace torneTec.SystemDesk.Libraries.EcuConfigurationServices.WrapperEntityIm
             target.Description = configuration.Description;
             target.Author = configuration.Author;
             target.CustomStringAttributes.Clear();
-            target.CustomStringAttributes.AddRange(configuration.StringAttributes.Select(a => new CustomStringAttribute { AttributeName = a.AttributeName, AttributeValue = a.AttributeValue }));
+            target.CustomStringAttributes.AddRange(configuration.StringAttributes.Select(a => a.Copy()));
             target.CustomFileAttributes.Clear();
-            target.CustomFileAttributes.AddRange(configuration.FileAttributes.Select(a => new CustomFileAttribute { AttributeName = a.AttributeName, AttributeValue = a.AttributeValue }));
+            target.CustomFileAttributes.AddRange(configuration.FileAttributes.Select(a => a.Copy()));
             target.Containers.AddRange(configuration.Container.Select(c => Import(c, target, null, target.Definition.Containers)));
         }
 
@@ -424,8 +428,8 @@ namespace torneTec.SystemDesk.Libraries.EcuConfigurationServices.WrapperEntityIm
             configuration.Name = source.GetName();
             configuration.Description = source.Description;
             configuration.Author = source.Author;
-            configuration.StringAttributes = source.CustomStringAttributes.Select(a => new CustomStringAttribute { AttributeName = a.AttributeName, AttributeValue = a.AttributeValue }).ToList();
-            configuration.FileAttributes = source.CustomFileAttributes.Select(a => new CustomFileAttribute { AttributeName = a.AttributeName, AttributeValue = a.AttributeValue }).ToList();
+            configuration.StringAttributes = source.CustomStringAttributes.Select(a => a.Copy()).ToList();
+            configuration.FileAttributes = source.CustomFileAttributes.Select(a => a.Copy()).ToList();
             configuration.Container.Clear();
             configuration.Container.AddRange(source.Containers.Select(c => Export(c, configuration)));
         }
