@@ -149,11 +149,10 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
             var resourceGrid = exclAreaGridControl.View.Columns[exclAreaResource.FieldName];
             var interruptBlockingGrid = exclAreaGridControl.View.Columns[exclAreaInterruptBlocking.FieldName];
 
-            // EditValue must be an EnumWrapper holding an EnumExclusiveAreaImplMechanism; the cast
-            // throws if an interrupt blocking method entry is selected, because those wrap a
-            // different enum.
-            var selectedExclusiveArea = (EnumExclusiveAreaImplMechanism)((EnumWrapper)((ComboBoxEdit)sender).EditValue).ENUM;
-            if (selectedExclusiveArea == EnumExclusiveAreaImplMechanism.OsResource)
+            // EditValue is an EnumWrapper holding a mechanism or an interrupt blocking method; the
+            // wrapped value itself is compared, so a blocking method never counts as OsResource.
+            var selectedExclusiveArea = ((EnumWrapper)((ComboBoxEdit)sender).EditValue).ENUM;
+            if (EnumExclusiveAreaImplMechanism.OsResource.Equals(selectedExclusiveArea))
             {
                 if (!resourceGrid.OptionsColumn.AllowEdit)
                     resourceGrid.OptionsColumn.AllowEdit = true;
@@ -183,10 +182,10 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
             var resourceGrid = irvAccessGridControl.View.Columns[irvAccessResource.FieldName];
             var interruptBlockingGrid = irvAccessGridControl.View.Columns[ivrInterruptBlocking.FieldName];
 
-            // This has the same cast rule as the exclusive-area handler. Here
+            // This has the same rule as the exclusive-area handler. Here
             // ExclusiveAreaResource is the value that makes the resource column editable.
-            var selectedIrvProt = (EnumIrvImplMechanism)((EnumWrapper)((ComboBoxEdit)sender).EditValue).ENUM;
-            if (selectedIrvProt == EnumIrvImplMechanism.ExclusiveAreaResource)
+            var selectedIrvProt = ((EnumWrapper)((ComboBoxEdit)sender).EditValue).ENUM;
+            if (EnumIrvImplMechanism.ExclusiveAreaResource.Equals(selectedIrvProt))
             {
                 if (!resourceGrid.OptionsColumn.AllowEdit)
                     resourceGrid.OptionsColumn.AllowEdit = true;
@@ -217,11 +216,10 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
             {
                 var resourceGrid = irvAccessGridControl.View.Columns[irvAccessResource.FieldName];
                 var interruptBlockingGrid = irvAccessGridControl.View.Columns[ivrInterruptBlocking.FieldName];
-                // This cast assumes the protection cell holds an EnumWrapper of
-                // EnumIrvImplMechanism. A null cell or an interrupt blocking value would throw
-                // here.
-                var selectedIrvProt = (EnumIrvImplMechanism)((EnumWrapper)irvAccessGridControl.View.GetRowCellValue(e.FocusedRowHandle, ((DevExpress.XtraGrid.Views.Grid.GridView)irvAccessGridControl.View).Columns[irvAccessProtection.FieldName])).ENUM;
-                if (selectedIrvProt == EnumIrvImplMechanism.ExclusiveAreaResource)
+                // The protection cell holds an EnumWrapper of a mechanism or an interrupt
+                // blocking method. A null cell would throw here.
+                var selectedIrvProt = ((EnumWrapper)irvAccessGridControl.View.GetRowCellValue(e.FocusedRowHandle, ((DevExpress.XtraGrid.Views.Grid.GridView)irvAccessGridControl.View).Columns[irvAccessProtection.FieldName])).ENUM;
+                if (EnumIrvImplMechanism.ExclusiveAreaResource.Equals(selectedIrvProt))
                 {
                     resourceGrid.OptionsColumn.AllowEdit = true;
                 }
@@ -234,9 +232,9 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
             {
                 var resourceGrid = exclAreaGridControl.View.Columns[exclAreaResource.FieldName];
                 var interruptBlockingGrid = exclAreaGridControl.View.Columns[exclAreaInterruptBlocking.FieldName];
-                var selectedExclusiveArea = (EnumExclusiveAreaImplMechanism)((EnumWrapper)exclAreaGridControl.View.GetRowCellValue(e.FocusedRowHandle, ((DevExpress.XtraGrid.Views.Grid.GridView)exclAreaGridControl.View).Columns[exclAreaProtection.FieldName])).ENUM;
+                var selectedExclusiveArea = ((EnumWrapper)exclAreaGridControl.View.GetRowCellValue(e.FocusedRowHandle, ((DevExpress.XtraGrid.Views.Grid.GridView)exclAreaGridControl.View).Columns[exclAreaProtection.FieldName])).ENUM;
 
-                if (selectedExclusiveArea == EnumExclusiveAreaImplMechanism.OsResource)
+                if (EnumExclusiveAreaImplMechanism.OsResource.Equals(selectedExclusiveArea))
                 {
                     resourceGrid.OptionsColumn.AllowEdit = true;
                 }

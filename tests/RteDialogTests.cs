@@ -24,6 +24,13 @@ namespace Tests
             grid.View.ChooseCellValue(row, column, items.IndexOf(items.First(i => i.ToString() == text)));
         }
 
+        /// <summary>Focuses a row, as a user's click on its first cell does.</summary>
+        private static void Focus(GridButtonControl grid, int row)
+        {
+            var table = grid.Grid.Controls.OfType<DataGridView>().Single();
+            table.CurrentCell = table.Rows[row].Cells[0];
+        }
+
         private static string Value(ModuleConfiguration rte, string path, string parameter) =>
             torneTec.SystemDesk.Entities.EcuConfigurations.Core.EcuConfigurationContainer.All(rte.Container).Single(c => c.QualifiedName == path).Values.TryGetValue(parameter, out var value) ? value : null;
 
@@ -115,19 +122,29 @@ namespace Tests
                 Choose(Grid(dialog, "exclAreaGridControl"), 0, "Protection", "AllInterruptBlocking");
                 Assert.False(areas.CanEdit(resource));
                 Assert.Equal(string.Empty, ((ReferenceWrapper)areas.GetRowCellValue(0, resource)).Value);
+                Focus(Grid(dialog, "exclAreaGridControl"), 1);
+                Assert.False(areas.CanEdit(resource));
                 Choose(Grid(dialog, "exclAreaGridControl"), 1, "Protection", "OsResource");
                 Assert.True(areas.CanEdit(resource));
+                Choose(Grid(dialog, "exclAreaGridControl"), 1, "ResourceName", "ResB");
+                Choose(Grid(dialog, "exclAreaGridControl"), 1, "Protection", "OsInterruptBlocking");
+                Assert.False(areas.CanEdit(resource));
+                Assert.Equal(string.Empty, ((ReferenceWrapper)areas.GetRowCellValue(1, resource)).Value);
                 Choose(Grid(dialog, "exclAreaGridControl"), 2, "Protection", "RTE");
                 Assert.False(areas.CanEdit(resource));
 
                 var irvs = Grid(dialog, "irvAccessGridControl").View;
+                Focus(Grid(dialog, "irvAccessGridControl"), 1);
+                Assert.False(irvs.CanEdit(irvs.Columns["ResourceName"]));
                 Choose(Grid(dialog, "irvAccessGridControl"), 1, "Protection", "ExclusiveAreaResource");
                 Assert.True(irvs.CanEdit(irvs.Columns["ResourceName"]));
+                Choose(Grid(dialog, "irvAccessGridControl"), 1, "ResourceName", "ResA");
                 Choose(Grid(dialog, "irvAccessGridControl"), 0, "Protection", "None");
                 Assert.False(irvs.CanEdit(irvs.Columns["ResourceName"]));
                 Assert.Equal(EnumIrvImplMechanism.None, ((InterRunnableVariableWrapper)((BindingSource)Grid(dialog, "irvAccessGridControl").Grid.DataSource)[0]).Protection.ENUM);
                 Choose(Grid(dialog, "irvAccessGridControl"), 1, "Protection", "OsInterruptBlocking");
                 Assert.False(irvs.CanEdit(irvs.Columns["ResourceName"]));
+                Assert.Equal(string.Empty, ((ReferenceWrapper)irvs.GetRowCellValue(1, irvs.Columns["ResourceName"])).Value);
             }
         }
 

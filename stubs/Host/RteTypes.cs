@@ -9,8 +9,8 @@ namespace torneTec.SystemDesk.Components.RteGenerationController.ExportedTypes
     public enum EnumExclusiveAreaImplMechanism
     {
         RTE,
-        CooperativeRunnablePlacement,
         OsResource,
+        CooperativeRunnablePlacement,
         ExclusiveAreaEmpty
     }
 
@@ -23,8 +23,8 @@ namespace torneTec.SystemDesk.Components.RteGenerationController.ExportedTypes
     public enum EnumIrvImplMechanism
     {
         None,
-        BlockInterrupts,
-        ExclusiveAreaResource
+        ExclusiveAreaResource,
+        BlockInterrupts
     }
 
     public enum EnumRteCalibrationSupport
