@@ -65,7 +65,7 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
 
             this.StartPosition = FormStartPosition.CenterParent;
 
-            Text = Properties.Resources.GenericEditorDialogCaption;
+            Text = string.Format(Properties.Resources.GenericEditorDialogCaption, moduleConfiguration.Name);
 
 
             // Any edit in the parameter control re-enables Apply, which is disabled again after

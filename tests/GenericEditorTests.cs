@@ -57,6 +57,7 @@ namespace Tests
             WhileModal(() => GenericEditorDialog.ShowDialog(new ModuleManager(), dio, new DialogManager()), form =>
             {
                 var dialog = (GenericEditorDialog)form;
+                Assert.Equal("Configure Dio", dialog.Text);
                 EditFirstValue(dialog, "DioGeneral", "false");
                 applyEnabled = dialog.ButtonApply.Enabled;
                 Assert.Equal("true", dio.Container[0].Values["DioDevErrorDetect"]);
