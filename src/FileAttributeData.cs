@@ -27,7 +27,6 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
         #region Public Properties
 
         public string CustomFileAttributeName { get; set; }
-        public object CustomFileAttributeObject { get { return this; } }
         public string CustomFileAttributeValue { get; set; }
 
         #endregion

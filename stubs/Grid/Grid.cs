@@ -18,10 +18,7 @@ namespace DevExpress.Utils
 {
     public enum HorzAlignment
     {
-        Default,
-        Near,
-        Center,
-        Far
+        Center
     }
 
     public class AppearanceObject
@@ -46,16 +43,12 @@ namespace DevExpress.XtraEditors.Controls
 {
     public enum TextEditStyles
     {
-        Standard,
-        DisableTextEditor,
-        HideTextEditor
+        DisableTextEditor
     }
 
     public enum ButtonPredefines
     {
-        Combo,
-        Ellipsis,
-        Delete
+        Ellipsis
     }
 
     public class EditorButton
@@ -259,13 +252,10 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        public FocusedRowChangedEventArgs(int focusedRowHandle)
         {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
             FocusedRowHandle = focusedRowHandle;
         }
-
-        public int PrevFocusedRowHandle { get; }
 
         public int FocusedRowHandle { get; }
     }
@@ -421,9 +411,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (rowHandle != FocusedRowHandle && rowHandle >= 0)
             {
-                var previous = FocusedRowHandle;
                 FocusedRowHandle = rowHandle;
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, rowHandle));
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(rowHandle));
             }
         }
 

@@ -98,8 +98,6 @@ namespace torneTec.SystemDesk.DialogFoundation.ComplexControls
 
         string CustomStringAttributeValue { get; set; }
 
-        object CustomStringAttributeObject { get; }
-
         void Apply();
 
         void Cancel();
@@ -111,8 +109,6 @@ namespace torneTec.SystemDesk.DialogFoundation.ComplexControls
 
         string CustomFileAttributeValue { get; set; }
 
-        object CustomFileAttributeObject { get; }
-
         void Apply();
 
         void Cancel();
@@ -121,8 +117,6 @@ namespace torneTec.SystemDesk.DialogFoundation.ComplexControls
     public interface IStringAttributeDataContainer
     {
         IList<IStringAttributeData> StringAttributeDataList { get; set; }
-
-        bool IsStringAttributeDataListWriteable { get; }
 
         IStringAttributeData AddNewCustomStringAttribute();
 
@@ -135,8 +129,6 @@ namespace torneTec.SystemDesk.DialogFoundation.ComplexControls
     {
         IList<IFileAttributeData> FileAttributeDataList { get; set; }
 
-        bool IsFileAttributeDataListWriteable { get; }
-
         IFileAttributeData AddNewCustomFileAttribute();
 
         IFileAttributeData PropetiesOfCustomFileAttribute(int selectedIndex);
@@ -148,8 +140,7 @@ namespace torneTec.SystemDesk.DialogFoundation.ComplexControls
 
     public enum ButtonContentState
     {
-        Standard,
-        Extended
+        Standard
     }
 
     /// <summary>A grid with its main view.</summary>

@@ -72,8 +72,6 @@ namespace torneTec.CmnEcuConfigBaseServices
     {
         public string Name { get; set; }
 
-        public string Kind { get; set; }
-
         public string DefaultValue { get; set; }
     }
 
@@ -91,8 +89,6 @@ namespace torneTec.CmnEcuConfigBaseServices
     public class ModuleDef
     {
         public string Name { get; set; }
-
-        public string Path { get; set; }
 
         public List<ContainerDef> Containers { get; } = new List<ContainerDef>();
     }
@@ -244,7 +240,7 @@ namespace torneTec.CmnEcuConfigBaseServices
         public static Module CreateNewModuleClass(string file, string reference, Type interfaceType, ModuleManager manager, out List<IMessage> messages)
         {
             var node = GetModules(file)[reference];
-            var definition = new ModuleDef { Name = ShortName(node), Path = reference };
+            var definition = new ModuleDef { Name = ShortName(node) };
             definition.Containers.AddRange(ReadContainers(node, "CONTAINERS", reference));
             var module = interfaceType == null
                 ? new Module(definition, manager)
@@ -274,7 +270,6 @@ namespace torneTec.CmnEcuConfigBaseServices
                 container.Parameters.AddRange(Children(child, "PARAMETERS").Concat(Children(child, "REFERENCES")).Select(p => new ParameterDef
                 {
                     Name = ShortName(p),
-                    Kind = p.LocalName,
                     DefaultValue = p.ChildNodes.Cast<XmlNode>().FirstOrDefault(c => c.LocalName == "DEFAULT-VALUE")?.InnerText
                 }));
                 container.SubContainers.AddRange(ReadContainers(child, "SUB-CONTAINERS", container.Path));

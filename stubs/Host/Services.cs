@@ -59,15 +59,11 @@ namespace torneTec.SystemDesk.Core
 {
     public enum Severity
     {
-        Information,
-        Warning,
         Error
     }
 
     public enum DialogFormat
     {
-        Status,
-        Dialog,
         StatusAndDialog
     }
 
