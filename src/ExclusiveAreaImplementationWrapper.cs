@@ -89,8 +89,8 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
             set
             {
                 this.osResource = value;
-                // The reference string comes from the wrapper's Value, so assigning null throws.
-                this.entity.RteExclusiveAreaOsResourceRef = this.osResource.Value;
+                // The reference string comes from the wrapper's Value; null clears the reference.
+                this.entity.RteExclusiveAreaOsResourceRef = this.osResource == null ? string.Empty : this.osResource.Value;
             }
         }
     }

@@ -81,7 +81,7 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
             set
             {
                 this.osResource = value;
-                this.entity.RteIrvOsResourceRef = this.osResource.Value;
+                this.entity.RteIrvOsResourceRef = this.osResource == null ? string.Empty : this.osResource.Value;
             }
         }
     }

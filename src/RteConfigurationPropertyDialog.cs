@@ -161,12 +161,12 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
             {
                 // When the mechanism is no longer OsResource, the resource cell is reset to the
                 // first item. After UpdateOsColumnEditors that is the empty reference, and the
-                // reset only runs when the column was editable before. Items[0] throws if no OS
-                // resources were found, because the list is then empty.
+                // reset only runs when the column was editable before. If no OS resources were
+                // found, the list is empty and the cell is reset to null.
                 if (resourceGrid.OptionsColumn.AllowEdit)
                 {
                     resourceGrid.OptionsColumn.AllowEdit = false;
-                    exclAreaGridControl.View.SetRowCellValue(focusedRow, resourceGrid, reposResource.Items[0]);
+                    exclAreaGridControl.View.SetRowCellValue(focusedRow, resourceGrid, reposResource.Items.Count > 0 ? reposResource.Items[0] : null);
                 }
             }
 
@@ -195,9 +195,9 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
                 if (resourceGrid.OptionsColumn.AllowEdit)
                 {
                     resourceGrid.OptionsColumn.AllowEdit = false;
-                    // The resource cell is reset to the first entry, with the same empty-list
-                    // hazard as the exclusive-area handler.
-                    irvAccessGridControl.View.SetRowCellValue(focusedRow, resourceGrid, reposResource.Items[0]);
+                    // The resource cell is reset to the first entry, or to null when the list is
+                    // empty, as in the exclusive-area handler.
+                    irvAccessGridControl.View.SetRowCellValue(focusedRow, resourceGrid, reposResource.Items.Count > 0 ? reposResource.Items[0] : null);
                 }
             }
 
@@ -249,10 +249,9 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
         {
             if (sender is PropertyGrid)
             {
-                // Calibration editing is blocked only while RteCalibrationSupport is EMULATION.
-                // Any other property change re-enables the column, even if the current setting is
-                // still EMULATION.
-                if (e.ChangedItem.Label.Equals("RteCalibrationSupport", StringComparison.InvariantCulture) && e.ChangedItem.Value.Equals(EnumRteCalibrationSupport.EMULATION))
+                // Calibration editing is blocked only while RteCalibrationSupport is EMULATION,
+                // whichever property changed.
+                if (module.RteGeneration.RteCalibrationSupport == EnumRteCalibrationSupport.EMULATION)
                 {
                     measurementCalSupport.ColumnEdit.Enabled = false;
                     measurementCalSupport.OptionsColumn.AllowEdit = false;

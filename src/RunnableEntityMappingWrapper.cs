@@ -62,12 +62,15 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
                     rteEventName = ((NamedEntity)rteEvent).Name;
 
                     // The wait point is resolved only after the RTE event resolved, and its owner
-                    // is taken to be the runnable.
+                    // is taken to be the runnable. Both names stay empty when it does not resolve.
                     var waitPoint = ((ContainerBase)rteWaitPoint).Root.GetModuleManager().GetRefTargetObject(this.rteWaitPoint.RteWaitPointRef) as WaitPointValue;
 
-                    rteWaitPointName = ((NamedEntity)waitPoint).Name;
+                    if (waitPoint != null)
+                    {
+                        rteWaitPointName = ((NamedEntity)waitPoint).Name;
 
-                    runnableName = ((NamedEntity)((RunnableValue)((BaseElement)waitPoint).Owner)).Name;
+                        runnableName = ((NamedEntity)((RunnableValue)((BaseElement)waitPoint).Owner)).Name;
+                    }
                 }
             }
 

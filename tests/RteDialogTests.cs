@@ -102,10 +102,12 @@ namespace Tests
         public void EventMappingListsWaitPointsAndMappingsToTasksInTheRteOnly()
         {
             var ecu = Sample.Load();
+            // A wait point reference that does not resolve leaves the wait point and runnable empty.
+            torneTec.SystemDesk.Entities.EcuConfigurations.Core.EcuConfigurationContainer.All(ecu.Module("Rte").Container).Single(c => c.Name == "WpMapB").Values["RteWaitPointRef"] = "/Pkg/SwcB/IbB/RunB/WpGone";
             using (var dialog = new RteConfigurationPropertyDialog(Sample.Rte(ecu), ecu.Module("Rte")))
             {
                 var rows = ((BindingSource)Grid(dialog, "eventMappingGridControl").Grid.DataSource).Cast<RunnableEntityMappingWrapper>();
-                Assert.Equal(new[] { "SwcA EvA2 RunA WpA EvA", "SwcA EvA1 RunA  EvA", "SwcB EvB1 RunB WpB ", "SwcB EvB1 RunB  " },
+                Assert.Equal(new[] { "SwcA EvA2 RunA WpA EvA", "SwcA EvA1 RunA  EvA", "SwcB EvB1   ", "SwcB EvB1 RunB  " },
                     rows.Select(r => $"{r.SwcName} {r.RteEventName} {r.RunnableName} {r.WaitPointName} {r.OsEventName?.Name}"));
             }
         }
@@ -149,6 +151,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ResourceIsClearedWhenTheOsHasNoResources()
+        {
+            var ecu = Sample.Load();
+            var configuration = ecu.Module("Rte");
+            ecu.Module("Os").Container.RemoveAll(c => c.DefinitionReference.EndsWith("OsResource"));
+            using (var dialog = new RteConfigurationPropertyDialog(Sample.Rte(ecu), configuration))
+            {
+                dialog.Show();
+                Choose(Grid(dialog, "exclAreaGridControl"), 0, "Protection", "OsInterruptBlocking");
+                Focus(Grid(dialog, "irvAccessGridControl"), 1);
+                Focus(Grid(dialog, "irvAccessGridControl"), 0);
+                Choose(Grid(dialog, "irvAccessGridControl"), 0, "Protection", "None");
+                dialog.OnButtonApplyClicked(dialog, EventArgs.Empty);
+            }
+
+            Assert.Equal(string.Empty, Value(configuration, "/Pkg/Ecu/Rte/SwcA_Inst/EaA1", "RteExclusiveAreaOsResourceRef"));
+            Assert.Equal(string.Empty, Value(configuration, "/Pkg/Ecu/Rte/SwcA_Inst/IrvA", "RteIrvOsResourceRef"));
+        }
+
+        [Fact]
         public void NameOfAnotherModuleIsRefused()
         {
             var ecu = Sample.Load();
@@ -177,9 +199,13 @@ namespace Tests
                 var options = (PropertyGrid)PropertyDialogTests.Find(dialog, "iRtePropertyGrid");
                 var items = options.SelectedGridItem.Parent.GridItems.Cast<GridItem>().ToList();
                 Assert.Equal(new[] { "RteCalibrationSupport", "RteMeasurementSupport" }, items.Select(i => i.Label));
+                void Changed(GridItem item, object oldValue) => typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(options, new object[] { new PropertyValueChangedEventArgs(item, oldValue) });
+                rte.RteGeneration.RteMeasurementSupport = true;
+                Changed(items[1], false);
+                Assert.False(calibration.CanEdit(calibration.Columns["CalibrationSupported"]));
                 rte.RteGeneration.RteCalibrationSupport = EnumRteCalibrationSupport.SINGLE_POINTED;
-                typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(options, new object[] { new PropertyValueChangedEventArgs(items[0], EnumRteCalibrationSupport.EMULATION) });
+                Changed(items[0], EnumRteCalibrationSupport.EMULATION);
                 Assert.True(calibration.CanEdit(calibration.Columns["CalibrationSupported"]));
             }
         }
