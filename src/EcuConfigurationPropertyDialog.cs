@@ -324,10 +324,10 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
                 // example, <root>\BswPlugins\x\dep.xml becomes .\x\dep.xml.
                 string pluginPath = EnvironmentManager.ApplicationRoot + "\\BswPlugins";
                 // The dialog starts in the folder of the current file, or in the plugin folder
-                // when no file is set. For a relative path such as .\x\dep.xml, the start folder
-                // is .\x.
+                // when no file is set. A relative path such as .\x\dep.xml is taken from the
+                // plugin folder, so the start folder is <root>\BswPlugins\x.
                 fileDialog.InitialDirectory = (!string.IsNullOrEmpty(editableEntity.DependencyDescriptionFileName)) ?
-                    System.IO.Path.GetDirectoryName(editableEntity.DependencyDescriptionFileName)
+                    System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(System.IO.Path.Combine(pluginPath, editableEntity.DependencyDescriptionFileName)))
                     : pluginPath;
 
                 if (fileDialog.ShowDialog() == DialogResult.OK)

@@ -125,7 +125,9 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
 				return;
 			}
 
-			this.TreeView.ImageList = new ImageList();
+			// The image list is disposed with the form's components.
+			this.components = new System.ComponentModel.Container();
+			this.TreeView.ImageList = new ImageList(this.components);
 			int atomicImageIndex = TreeView.ImageList.Images.AddStrip(Entities.EntityFoundation.Core.BaseElement.DefaultImageOfElement<AtomicSoftwareComponentValue>());
 			TreeNode atomicNode;
 

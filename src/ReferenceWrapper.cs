@@ -15,7 +15,7 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
     {
         private string value;
         private readonly ModuleManager moduleManager;
-        protected readonly IContainerHome target;
+        protected IContainerHome target;
         private readonly EcuConfigurationContainer ecuConfigurationContainer;
 
         public ReferenceWrapper(string referenceValue, ModuleManager moduleManager)
@@ -62,6 +62,8 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
                 if (this.value != value)
                 {
                     this.value = value;
+                    // The target is resolved again where a module manager is known.
+                    this.target = this.moduleManager == null ? null : (IContainerHome)this.moduleManager.GetRefTargetObject(value ?? string.Empty);
                     this.NotifyPropertyChanged("Value");
                     this.NotifyPropertyChanged("Name");
                     this.NotifyPropertyChanged("TargetDescription");
