@@ -509,7 +509,7 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
                     // activation whose expected type is TASK_IN_RTE. Mappings with no matching
                     // activation are skipped.
                     var rteOsInteraction = module.RteOsInteraction.RteUsedOsActivation;
-                    var rteUsed = rteOsInteraction.FirstOrDefault(rteUsedOs => rteUsedOs.RteActivationOsTaskRef.Equals(
+                    var rteUsed = rteOsInteraction.FirstOrDefault(rteUsedOs => string.Equals(rteUsedOs.RteActivationOsTaskRef,
                                                                                   runnableMapping.MappedToTaskRef, StringComparison.InvariantCulture));
                     if (rteUsed != null && rteUsed.RteExpectedTaskType == EnumRteExpectedTaskType.TASK_IN_RTE)
                         this.runnableEntityMappingList.Add(new RunnableEntityMappingWrapper(runnableMapping, rteModuleConfiguration));

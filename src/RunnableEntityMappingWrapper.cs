@@ -39,11 +39,12 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
                 }
             }
 
-            // An OS event that does not resolve to an EcuConfigurationContainer still gets a
-            // wrapper, built around null.
+            // The OS event wrapper stays null when the reference does not resolve to an
+            // EcuConfigurationContainer.
             if (!string.IsNullOrEmpty(this.entity.UsedOsEventRef))
             {
-                this.osEvent = new ReferenceWrapper(EntityImportExportBase.ResolveReference(element, this.entity.UsedOsEventRef) as EcuConfigurationContainer);
+                var osEventContainer = EntityImportExportBase.ResolveReference(element, this.entity.UsedOsEventRef) as EcuConfigurationContainer;
+                this.osEvent = osEventContainer == null ? null : new ReferenceWrapper(osEventContainer);
             }
         }
 
@@ -76,7 +77,8 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
 
             if (!string.IsNullOrEmpty(this.rteWaitPoint.RteOsEventRef))
             {
-                this.osEvent = new ReferenceWrapper(EntityImportExportBase.ResolveReference(element, this.rteWaitPoint.RteOsEventRef) as EcuConfigurationContainer);
+                var osEventContainer = EntityImportExportBase.ResolveReference(element, this.rteWaitPoint.RteOsEventRef) as EcuConfigurationContainer;
+                this.osEvent = osEventContainer == null ? null : new ReferenceWrapper(osEventContainer);
             }
         }
 

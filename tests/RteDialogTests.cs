@@ -102,12 +102,16 @@ namespace Tests
         public void EventMappingListsWaitPointsAndMappingsToTasksInTheRteOnly()
         {
             var ecu = Sample.Load();
-            // A wait point reference that does not resolve leaves the wait point and runnable empty.
-            torneTec.SystemDesk.Entities.EcuConfigurations.Core.EcuConfigurationContainer.All(ecu.Module("Rte").Container).Single(c => c.Name == "WpMapB").Values["RteWaitPointRef"] = "/Pkg/SwcB/IbB/RunB/WpGone";
+            // References that do not resolve leave the wait point and runnable, or the OS event, empty;
+            // an activation without a task matches no mapping.
+            var containers = torneTec.SystemDesk.Entities.EcuConfigurations.Core.EcuConfigurationContainer.All(ecu.Module("Rte").Container).ToList();
+            containers.Single(c => c.Name == "ActOther").Values.Remove("RteActivationOsTaskRef");
+            containers.Single(c => c.Name == "WpMapB").Values["RteWaitPointRef"] = "/Pkg/SwcB/IbB/RunB/WpGone";
+            containers.Single(c => c.Name == "MapA1").Values["UsedOsEventRef"] = "/Pkg/Ecu/Os/EvGone";
             using (var dialog = new RteConfigurationPropertyDialog(Sample.Rte(ecu), ecu.Module("Rte")))
             {
                 var rows = ((BindingSource)Grid(dialog, "eventMappingGridControl").Grid.DataSource).Cast<RunnableEntityMappingWrapper>();
-                Assert.Equal(new[] { "SwcA EvA2 RunA WpA EvA", "SwcA EvA1 RunA  EvA", "SwcB EvB1   ", "SwcB EvB1 RunB  " },
+                Assert.Equal(new[] { "SwcA EvA2 RunA WpA EvA", "SwcA EvA1 RunA  ", "SwcB EvB1   ", "SwcB EvB1 RunB  " },
                     rows.Select(r => $"{r.SwcName} {r.RteEventName} {r.RunnableName} {r.WaitPointName} {r.OsEventName?.Name}"));
             }
         }
