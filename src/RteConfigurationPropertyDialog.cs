@@ -146,16 +146,15 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
         private void reposExclusiveProtectionType_SelectedValueChanged(object sender, EventArgs e)
         {
             var focusedRow = exclAreaGridControl.View.FocusedRowHandle;
-            var resourceGrid = exclAreaGridControl.View.Columns[exclAreaResource.FieldName];
-            var interruptBlockingGrid = exclAreaGridControl.View.Columns[exclAreaInterruptBlocking.FieldName];
+            var resourceColumn = exclAreaGridControl.View.Columns[exclAreaResource.FieldName];
 
             // EditValue is an EnumWrapper holding a mechanism or an interrupt blocking method; the
             // wrapped value itself is compared, so a blocking method never counts as OsResource.
-            var selectedExclusiveArea = ((EnumWrapper)((ComboBoxEdit)sender).EditValue).ENUM;
-            if (EnumExclusiveAreaImplMechanism.OsResource.Equals(selectedExclusiveArea))
+            var selectedExclAreaProt = ((EnumWrapper)((ComboBoxEdit)sender).EditValue).ENUM;
+            if (EnumExclusiveAreaImplMechanism.OsResource.Equals(selectedExclAreaProt))
             {
-                if (!resourceGrid.OptionsColumn.AllowEdit)
-                    resourceGrid.OptionsColumn.AllowEdit = true;
+                if (!resourceColumn.OptionsColumn.AllowEdit)
+                    resourceColumn.OptionsColumn.AllowEdit = true;
             }
             else
             {
@@ -163,45 +162,44 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
                 // first item. After UpdateOsColumnEditors that is the empty reference, and the
                 // reset only runs when the column was editable before. If no OS resources were
                 // found, the list is empty and the cell is reset to null.
-                if (resourceGrid.OptionsColumn.AllowEdit)
+                if (resourceColumn.OptionsColumn.AllowEdit)
                 {
-                    resourceGrid.OptionsColumn.AllowEdit = false;
-                    exclAreaGridControl.View.SetRowCellValue(focusedRow, resourceGrid, reposResource.Items.Count > 0 ? reposResource.Items[0] : null);
+                    resourceColumn.OptionsColumn.AllowEdit = false;
+                    exclAreaGridControl.View.SetRowCellValue(focusedRow, resourceColumn, reposResource.Items.Count > 0 ? reposResource.Items[0] : null);
                 }
             }
 
             // The protection cell is written back from the combo's SelectedIndex. This relies on
             // the editor items and the repository items being the same list in the same order.
-            exclAreaGridControl.View.SetRowCellValue(focusedRow, ((DevExpress.XtraGrid.Views.Grid.GridView)exclAreaGridControl.View).Columns[exclAreaProtection.FieldName],
+            exclAreaGridControl.View.SetRowCellValue(focusedRow, exclAreaGridControl.View.Columns[exclAreaProtection.FieldName],
                 reposExclusiveProtectionType.Items[((ComboBoxEdit)sender).SelectedIndex]);
         }
 
         private void reposIvrProtectionType_SelectedValueChanged(object sender, EventArgs e)
         {
             var focusedRow = irvAccessGridControl.View.FocusedRowHandle;
-            var resourceGrid = irvAccessGridControl.View.Columns[irvAccessResource.FieldName];
-            var interruptBlockingGrid = irvAccessGridControl.View.Columns[ivrInterruptBlocking.FieldName];
+            var resourceColumn = irvAccessGridControl.View.Columns[irvAccessResource.FieldName];
 
             // This has the same rule as the exclusive-area handler. Here
             // ExclusiveAreaResource is the value that makes the resource column editable.
             var selectedIrvProt = ((EnumWrapper)((ComboBoxEdit)sender).EditValue).ENUM;
             if (EnumIrvImplMechanism.ExclusiveAreaResource.Equals(selectedIrvProt))
             {
-                if (!resourceGrid.OptionsColumn.AllowEdit)
-                    resourceGrid.OptionsColumn.AllowEdit = true;
+                if (!resourceColumn.OptionsColumn.AllowEdit)
+                    resourceColumn.OptionsColumn.AllowEdit = true;
             }
             else
             {
-                if (resourceGrid.OptionsColumn.AllowEdit)
+                if (resourceColumn.OptionsColumn.AllowEdit)
                 {
-                    resourceGrid.OptionsColumn.AllowEdit = false;
+                    resourceColumn.OptionsColumn.AllowEdit = false;
                     // The resource cell is reset to the first entry, or to null when the list is
                     // empty, as in the exclusive-area handler.
-                    irvAccessGridControl.View.SetRowCellValue(focusedRow, resourceGrid, reposResource.Items.Count > 0 ? reposResource.Items[0] : null);
+                    irvAccessGridControl.View.SetRowCellValue(focusedRow, resourceColumn, reposResource.Items.Count > 0 ? reposResource.Items[0] : null);
                 }
             }
 
-            irvAccessGridControl.View.SetRowCellValue(focusedRow, ((DevExpress.XtraGrid.Views.Grid.GridView)irvAccessGridControl.View).Columns[irvAccessProtection.FieldName],
+            irvAccessGridControl.View.SetRowCellValue(focusedRow, irvAccessGridControl.View.Columns[irvAccessProtection.FieldName],
                 reposIvrProtectionType.Items[((ComboBoxEdit)sender).SelectedIndex]);
         }
 
@@ -214,33 +212,31 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
         {
             if (sender == irvAccessGridControl.View)
             {
-                var resourceGrid = irvAccessGridControl.View.Columns[irvAccessResource.FieldName];
-                var interruptBlockingGrid = irvAccessGridControl.View.Columns[ivrInterruptBlocking.FieldName];
+                var resourceColumn = irvAccessGridControl.View.Columns[irvAccessResource.FieldName];
                 // The protection cell holds an EnumWrapper of a mechanism or an interrupt
                 // blocking method. A null cell would throw here.
-                var selectedIrvProt = ((EnumWrapper)irvAccessGridControl.View.GetRowCellValue(e.FocusedRowHandle, ((DevExpress.XtraGrid.Views.Grid.GridView)irvAccessGridControl.View).Columns[irvAccessProtection.FieldName])).ENUM;
+                var selectedIrvProt = ((EnumWrapper)irvAccessGridControl.View.GetRowCellValue(e.FocusedRowHandle, irvAccessGridControl.View.Columns[irvAccessProtection.FieldName])).ENUM;
                 if (EnumIrvImplMechanism.ExclusiveAreaResource.Equals(selectedIrvProt))
                 {
-                    resourceGrid.OptionsColumn.AllowEdit = true;
+                    resourceColumn.OptionsColumn.AllowEdit = true;
                 }
                 else
                 {
-                    resourceGrid.OptionsColumn.AllowEdit = false;
+                    resourceColumn.OptionsColumn.AllowEdit = false;
                 }
             }
             else if (sender == exclAreaGridControl.View)
             {
-                var resourceGrid = exclAreaGridControl.View.Columns[exclAreaResource.FieldName];
-                var interruptBlockingGrid = exclAreaGridControl.View.Columns[exclAreaInterruptBlocking.FieldName];
-                var selectedExclusiveArea = ((EnumWrapper)exclAreaGridControl.View.GetRowCellValue(e.FocusedRowHandle, ((DevExpress.XtraGrid.Views.Grid.GridView)exclAreaGridControl.View).Columns[exclAreaProtection.FieldName])).ENUM;
+                var resourceColumn = exclAreaGridControl.View.Columns[exclAreaResource.FieldName];
+                var selectedExclAreaProt = ((EnumWrapper)exclAreaGridControl.View.GetRowCellValue(e.FocusedRowHandle, exclAreaGridControl.View.Columns[exclAreaProtection.FieldName])).ENUM;
 
-                if (EnumExclusiveAreaImplMechanism.OsResource.Equals(selectedExclusiveArea))
+                if (EnumExclusiveAreaImplMechanism.OsResource.Equals(selectedExclAreaProt))
                 {
-                    resourceGrid.OptionsColumn.AllowEdit = true;
+                    resourceColumn.OptionsColumn.AllowEdit = true;
                 }
                 else
                 {
-                    resourceGrid.OptionsColumn.AllowEdit = false;
+                    resourceColumn.OptionsColumn.AllowEdit = false;
                 }
             }
         }
@@ -717,7 +713,7 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
             if(osModule != null)
             {
                 return osModule.Container.Where(container => container.DefinitionReference.EndsWith("OsResource"))
-                  .Select(osRescource => new ReferenceWrapper(osRescource)).ToList();
+                  .Select(osResource => new ReferenceWrapper(osResource)).ToList();
             }
             return null;
             
