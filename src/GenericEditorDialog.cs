@@ -331,8 +331,7 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
             Dictionary<string, XmlNode> modules = WrapperGenerator.GetModules(absoluteDefinitionFilename);
             try
             {
-                string typeReference = null;
-                typeReference = moduleConfiguration.DefinitionReference;
+                string typeReference = moduleConfiguration.DefinitionReference;
 
                 if (modules != null && typeReference != null && modules.ContainsKey(typeReference))
                 {
@@ -373,8 +372,7 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
 
                 try
                 {
-                    string typeReference = null;
-                    typeReference = moduleConfiguration.DefinitionReference;
+                    string typeReference = moduleConfiguration.DefinitionReference;
 
                     if (modules != null && typeReference != null && modules.ContainsKey(typeReference))
                     {

@@ -35,7 +35,7 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
                 {
                     swcName = ((INamedEntity)((BaseElement)rteEvent).Owner.Owner).Name;
                     rteEventName = ((NamedEntity)rteEvent).Name;
-                    runnableName = ((NamedEntity)((RteEventValue)rteEvent).RunnableValue).Name;
+                    runnableName = ((NamedEntity)rteEvent.RunnableValue).Name;
                 }
             }
 
