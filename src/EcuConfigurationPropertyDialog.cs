@@ -72,7 +72,7 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
         /// <summary>
         /// Label of the dependency file
         /// </summary>
-        private torneTec.SystemDesk.DialogFoundation.Controls.LabelBaseControl lblImplementation;
+        private torneTec.SystemDesk.DialogFoundation.Controls.LabelBaseControl lblDependencyFile;
 
         #endregion
 
@@ -371,7 +371,7 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
         private void InitializeComponent()
         {
             this.txtBtnDependencyFile = new torneTec.SystemDesk.DialogFoundation.Controls.TextButtonControl();
-            this.lblImplementation = new torneTec.SystemDesk.DialogFoundation.Controls.LabelBaseControl();
+            this.lblDependencyFile = new torneTec.SystemDesk.DialogFoundation.Controls.LabelBaseControl();
             this.tabPageGeneral.SuspendLayout();
             this.tabControlInternal.SuspendLayout();
             base.panelMain.SuspendLayout();
@@ -381,9 +381,9 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
             // tabPageGeneral
             // 
             this.tabPageGeneral.Controls.Add(this.txtBtnDependencyFile);
-            this.tabPageGeneral.Controls.Add(this.lblImplementation);
+            this.tabPageGeneral.Controls.Add(this.lblDependencyFile);
             this.tabPageGeneral.Controls.SetChildIndex(this.nameDescriptionControl, 0);
-            this.tabPageGeneral.Controls.SetChildIndex(this.lblImplementation, 0);
+            this.tabPageGeneral.Controls.SetChildIndex(this.lblDependencyFile, 0);
             this.tabPageGeneral.Controls.SetChildIndex(this.txtBtnDependencyFile, 0);
             // 
             // txtBtnDependencyFile
@@ -410,14 +410,14 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations.Presentation
             this.txtBtnDependencyFile.ButtonDeleteClick += new torneTec.SystemDesk.DialogFoundation.Controls.TextButtonControl.ButtonClickHandler(this.OnDependencyFileDeleteClick);
             this.txtBtnDependencyFile.ButtonEllipsisClick += new torneTec.SystemDesk.DialogFoundation.Controls.TextButtonControl.ButtonClickHandler(this.OnDependencyFileEllipsisClick);
             // 
-            // lblImplementation
+            // lblDependencyFile
             // 
-            this.lblImplementation.AccessibleName = "dsLabel";
-            this.lblImplementation.Location = new System.Drawing.Point(6, 114);
-            this.lblImplementation.Name = "lblImplementation";
-            this.lblImplementation.Size = new System.Drawing.Size(90, 13);
-            this.lblImplementation.TabIndex = 7;
-            this.lblImplementation.Text = "Dependency File:";
+            this.lblDependencyFile.AccessibleName = "dsLabel";
+            this.lblDependencyFile.Location = new System.Drawing.Point(6, 114);
+            this.lblDependencyFile.Name = "lblDependencyFile";
+            this.lblDependencyFile.Size = new System.Drawing.Size(90, 13);
+            this.lblDependencyFile.TabIndex = 7;
+            this.lblDependencyFile.Text = "Dependency File:";
             // 
             // EcuConfigurationPropertyDialog
             // 
